@@ -51,10 +51,9 @@ namespace InputDaddy
             // 4, 8, 5.
             TimeSpan curTimeRemaining = TimeSpan.FromMilliseconds(totalMs - tickCount * (totalMs / _totalTicks));
 
-            HexValue1.SetChar('0');
-            
-            string strSeconds = curTimeRemaining.Seconds.ToString();
-            HexValue2.SetChar(strSeconds[0]);
+            string strSeconds = curTimeRemaining.Seconds.ToString("D2");
+            HexValue1.SetChar(strSeconds[0]);
+            HexValue2.SetChar(strSeconds[1]);
 
             string strMilliseconds = curTimeRemaining.Milliseconds.ToString("D3");
             HexValue3.SetChar(strMilliseconds[0]);
