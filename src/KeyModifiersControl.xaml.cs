@@ -58,18 +58,9 @@ namespace InputDaddy
                 {
                     rdoNone.IsChecked = false;
                     // The char overload of Contains comes from System.Linq on .NET Framework.
-                    if (value.Contains('+'))
-                    {
-                        chkShiftModifier.IsChecked = true;
-                    }
-                    if (value.Contains('^'))
-                    {
-                        chkCtrlModifier.IsChecked = true;
-                    }
-                    if (value.Contains('%'))
-                    {
-                        chkAltModifier.IsChecked = true;
-                    }
+                    chkShiftModifier.IsChecked = value.Contains('+');
+                    chkCtrlModifier.IsChecked = value.Contains('^');
+                    chkAltModifier.IsChecked = value.Contains('%');
 
                 }
             }

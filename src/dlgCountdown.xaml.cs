@@ -51,7 +51,7 @@ namespace InputDaddy
             // 4, 8, 5.
             TimeSpan curTimeRemaining = TimeSpan.FromMilliseconds(totalMs - tickCount * (totalMs / _totalTicks));
 
-            string strSeconds = curTimeRemaining.Seconds.ToString("D2");
+            string strSeconds = ((int)curTimeRemaining.TotalSeconds).ToString("D2");
             HexValue1.SetChar(strSeconds[0]);
             HexValue2.SetChar(strSeconds[1]);
 

@@ -163,7 +163,11 @@ namespace InputDaddy
 
         private void btnApplySettings_Click(object sender, RoutedEventArgs e)
         {
-            ApplySettings();
+            // A bad number keeps the dialog open with _settings untouched.
+            if (!ApplySettings())
+            {
+                return;
+            }
 
             // Setting DialogResult lets the caller's ShowDialog return true once the window
             // closes.
@@ -207,53 +211,38 @@ namespace InputDaddy
         {
             // A cancelled or closed key dialog yields Key.None, so cancelling clears the existing
             // binding rather than keeping it.
-            _settings.RecordScriptKey = UpdateKeyBinding();
-
-            // Re-reads every control from _settings so the button captions and Tags show the new
-            // key.
-            this.InitializeFromSettings();
+            // Only the button's Tag and caption change; ApplySettings copies the Tag to _settings.
+            ShowKeyBinding(btnRecordScript, UpdateKeyBinding());
         }
 
         private void btnStopRecording_Click(object sender, RoutedEventArgs e)
         {
-            _settings.StopRecordingKey = UpdateKeyBinding();
-
-            this.InitializeFromSettings();
+            ShowKeyBinding(btnStopRecording, UpdateKeyBinding());
         }
 
         private void btnRunScript_Click(object sender, RoutedEventArgs e)
         {
-            _settings.RunScriptKey = UpdateKeyBinding();
-
-            this.InitializeFromSettings();
+            ShowKeyBinding(btnRunScript, UpdateKeyBinding());
         }
 
         private void btnRunToEnd_Click(object sender, RoutedEventArgs e)
         {
-            _settings.RunToEndKey = UpdateKeyBinding();
-
-            this.InitializeFromSettings();
+            ShowKeyBinding(btnRunToEnd, UpdateKeyBinding());
         }
 
         private void btnStepForward_Click(object sender, RoutedEventArgs e)
         {
-            _settings.StepForwardKey = UpdateKeyBinding();
-
-            this.InitializeFromSettings();
+            ShowKeyBinding(btnStepForward, UpdateKeyBinding());
         }
 
         private void btnStopScript_Click(object sender, RoutedEventArgs e)
         {
-            _settings.StopScriptKey = UpdateKeyBinding();
-
-            this.InitializeFromSettings();
+            ShowKeyBinding(btnStopScript, UpdateKeyBinding());
         }
 
         private void btnPauseScript_Click(object sender, RoutedEventArgs e)
         {
-            _settings.PauseScriptKey = UpdateKeyBinding();
-
-            this.InitializeFromSettings();
+            ShowKeyBinding(btnPauseScript, UpdateKeyBinding());
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
@@ -273,8 +262,18 @@ namespace InputDaddy
             }
         }
 
-        private void ApplySettings()
+        private bool ApplySettings()
         {
+            // Every number is read before anything is stored, so a bad entry changes nothing.
+            int timerInterval, delayNoiseMilliseconds, countdownMilliseconds;
+            if (!Int32.TryParse(txtTimerInterval.Text, out timerInterval)
+                || !Int32.TryParse(txtDelayNoiseMilliseconds.Text, out delayNoiseMilliseconds)
+                || !Int32.TryParse(txtCountdownDelayMilliseconds.Text, out countdownMilliseconds))
+            {
+                MessageBox.Show(this, "Enter a whole number in each millisecond field.", this.Title);
+                return false;
+            }
+
             // IsChecked is bool?, and comparing to true turns null (indeterminate) into false.
             _settings.ActionKeys.Visible = chkActionKeys.IsChecked == true;
             _settings.FunctionKeys.Visible = chkFunctionKeys.IsChecked == true;
@@ -291,6 +290,8 @@ namespace InputDaddy
             _settings.EnvironmentVariables.Visible = chkEnvironmentVariables.IsChecked == true;
 
             // The casts rely on every Tag having been set to a Key by InitializeFromSettings.
+            _settings.RecordScriptKey = (Key)btnRecordScript.Tag;
+            _settings.StopRecordingKey = (Key)btnStopRecording.Tag;
             _settings.RunScriptKey = (Key)btnRunScript.Tag;
             _settings.RunToEndKey = (Key)btnRunToEnd.Tag;
             _settings.StepForwardKey = (Key)btnStepForward.Tag;
@@ -300,23 +301,21 @@ namespace InputDaddy
             _settings.ShowScript = chkScriptExecution.IsChecked == true;
             _settings.ShowOutput = chkOutput.IsChecked == true;
 
-            // Int32.Parse throws on empty, non-numeric or out-of-range text. This runs before
-            // DialogResult is set, so a bad entry stops the apply from reaching the caller as
-            // success.
-            _settings.TimerInterval = Int32.Parse(txtTimerInterval.Text);
+            _settings.TimerInterval = timerInterval;
 
             _settings.UseDelayNoise = chkUseDelayNoise.IsChecked == true;
-            _settings.DelayNoiseMilliseconds = Int32.Parse(txtDelayNoiseMilliseconds.Text);
+            _settings.DelayNoiseMilliseconds = delayNoiseMilliseconds;
 
             _settings.UseStartCountdown = chkUseCountDown.IsChecked == true;
             _settings.UseVisualCountdown = chkUseCountDownUI.IsChecked == true;
-            _settings.CountdownMilliseconds = Int32.Parse(txtCountdownDelayMilliseconds.Text);
+            _settings.CountdownMilliseconds = countdownMilliseconds;
 
             _settings.CreatesKeyEvents = chkRecordKeys.IsChecked == true;
             _settings.CreatesMouseClickEvents = chkRecordMouseClicks.IsChecked == true;
             _settings.CreatesMouseUpDownEvents = chkRecordMouseUpDown.IsChecked == true;
             _settings.CreatesMouseMoveEvents = chkRecordMouseMoves.IsChecked == true;
             _settings.RealtimeMouseMoveEvents = rdoVerboseMouseMove.IsChecked == true;
+            return true;
         }
 
         /// <summary>
@@ -337,6 +336,15 @@ namespace InputDaddy
             {
                 return Key.None;
             }
+        }
+
+        /// <summary>
+        /// Shows the key on its button and keeps it in Tag, "UNBOUND" standing for Key.None.
+        /// </summary>
+        private void ShowKeyBinding(Button button, Key key)
+        {
+            button.Content = key == Key.None ? "UNBOUND" : key.ToString();
+            button.Tag = key;
         }
     }
 }
